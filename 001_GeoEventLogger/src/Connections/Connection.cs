@@ -374,7 +374,13 @@ namespace GeoEvent.Logger.Connections
         {
           foreach (var socket in _clientConnections)
           {
+            DisconnectSocket(socket);
           }
+          _clientConnections.Clear();
+
+          // Closing the connection's own socket releases its port, so a new Connect binds it anew.
+          CloseSocket(_socket);
+          _socket = null;
         }
       }
       catch (Exception ex)
