@@ -295,6 +295,9 @@ namespace EventServerStub
       {
         int b = stream.ReadByte();
         if (b < 0) break;
+        // Plain HTTP only: a TLS handshake is refused at once, so that an https attempt fails fast.
+        if (head.Count == 0 && b == 0x16)
+          throw new IOException("TLS is not served");
         head.Add((byte)b);
         int n = head.Count;
         if (n >= 4 && head[n - 4] == '\r' && head[n - 3] == '\n' && head[n - 2] == '\r' && head[n - 1] == '\n')

@@ -201,8 +201,8 @@ namespace GeoEvent.Tests
       Assert.Equal(1.0, Ui.Run(() => _form.Opacity), 2);
 
       Ui.Post(() => Get<ToolStripMenuItem>("aboutToolStripMenuItem").PerformClick());
-      Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<AboutForm>().Any(f => f.Visible)));
-      Ui.Run(() => Application.OpenForms.OfType<AboutForm>().Single().Close());
+      Assert.True(Ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "AboutForm" && f.Visible)));
+      Ui.Run(() => Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "AboutForm").Close());
     }
   }
 }

@@ -3,6 +3,7 @@ using System.Net;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Text;
+using Newtonsoft.Json.Linq;
 
 namespace GeoEvent.Logger.Connections
 {
@@ -35,6 +36,24 @@ namespace GeoEvent.Logger.Connections
       }
     }
     public XElement Xml;
+    /// <summary>
+    /// The text as a JSON object; an empty one when the text is no JSON object, so that callers can
+    /// index it right after their error check.
+    /// </summary>
+    public JObject Json
+    {
+      get
+      {
+        try
+        {
+          return JObject.Parse(_text ?? "");
+        }
+        catch (Exception)
+        {
+          return new JObject();
+        }
+      }
+    }
 
     public HttpResponse(string text, HttpStatusCode statusCode, HttpRequest request)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 
+using GeoEvent.Logger.Connections;
 using GeoEvent.Simulator.Common;
 using GeoEvent.Simulator.Forms;
 
@@ -12,7 +13,7 @@ namespace GeoEvent.Simulator.Connections
   {
     #region Constructors
 
-    public ArcGISServerConnection(LayerForm layerForm, string serverBaseURL) :
+    public ArcGISServerConnection(LoadLayerForm layerForm, string serverBaseURL) :
       base(layerForm, serverBaseURL)
     {
     }

@@ -1,7 +1,214 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 
+using GeoEvent.Logger.Connections;
+using GeoEvent.Simulator.Common;
+using GeoEvent.Simulator.Forms;
+
 namespace GeoEvent.Simulator.Connections {
+    /// <summary>
+    /// A map server or portal that holds layers: its token, the tree of its folders, services and
+    /// layers, and the features of the chosen layer as events.
+    /// </summary>
+    public abstract class ServerConnection {
+        private const int TIMEOUT_MS = 30000;
+        private const string FIELD_SEPARATOR = ",";
+
+        protected string _token;
+        protected DateTime? _tokenExpiration;
+        private readonly LoadLayerForm _layerForm;
+        private long? _lastObjectId;
+
+        public string ServerBaseURL { get; set; }
+        public string Username { get; set; }
+        public string Password { get; set; }
+        public bool UseCustomToken { get; set; }
+        public string CustomToken { get; set; }
+        public string LayerUrl { get; set; }
+        public EventsSource Source { get; private set; }
+        public Dictionary<string, FolderItem> Folders { get; private set; }
+        public DateTime? TokenExpiration => _tokenExpiration;
+
+        protected ServerConnection(LoadLayerForm layerForm, string serverBaseURL) {
+            _layerForm = layerForm;
+            ServerBaseURL = serverBaseURL.TrimEnd('/');
+            Source = new EventsSource();
+            Folders = new Dictionary<string, FolderItem>();
+        }
+
+        public abstract string GetGenerateTokenURL();
+        protected abstract bool GenerateToken(bool bShowErrorMessages);
+        protected abstract string BuildRootURL();
+
+        /// <summary>The token sent with each request: the custom one when chosen, else the generated one.</summary>
+        public string Token => (UseCustomToken && !string.IsNullOrEmpty(CustomToken)) ? CustomToken : _token;
+
+        public bool RequestToken(bool bShowErrorMessages) {
+            _token = null;
+            _tokenExpiration = null;
+            return GenerateToken(bShowErrorMessages);
+        }
+
+        public void ResetObjectId() {
+            _lastObjectId = null;
+        }
+
+        /// <summary>GET url with f=json and the token; null, and the error reported, on failure.</summary>
+        protected JObject GetJson(string url, string parameters, string caption, bool bShowErrorMessages) {
+            string query = "f=json";
+            if (!string.IsNullOrEmpty(parameters))
+                query += "&" + parameters;
+            if (!string.IsNullOrEmpty(Token))
+                query += "&token=" + Uri.EscapeDataString(Token);
+            HttpResponse response = new HttpRequest("GET", url + (url.Contains("?") ? "&" : "?") + query, "application/x-www-form-urlencoded", TIMEOUT_MS, null).Execute();
+            if (response.ReportOnAGSError(caption, bShowErrorMessages))
+                return null;
+            JToken error = response.Json["error"];
+            if (error != null) {
+                string message = (string) error["message"] ?? error.ToString();
+                Log.Trace(caption + " - " + message);
+                if (bShowErrorMessages)
+                    MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
+            }
+            return response.Json;
+        }
+
+        /// <summary>
+        /// Reads the tree: the root's services and folders, each folder's services, each service's
+        /// layers, reporting the progress of each phase to the layer form.
+        /// </summary>
+        public bool Browse(bool bShowErrorMessages) {
+            Folders.Clear();
+            if (!RequestToken(bShowErrorMessages))
+                return false;
+
+            string rootURL = BuildRootURL();
+            Report("Reading " + rootURL, Phase.Folders, Step.Init, 1);
+            JObject root = GetJson(rootURL, null, "Failed to read " + rootURL, bShowErrorMessages);
+            if (root == null)
+                return false;
+
+            List<FolderItem> folders = new List<FolderItem> { new FolderItem(null, rootURL, this) };
+            JArray folderTokens = root["folders"] as JArray ?? new JArray();
+            Report("Folders", Phase.Folders, Step.Init, folderTokens.Count + 1);
+            Report("Folder ROOT", Phase.Folders, Step.Step, 0);
+            foreach (JToken folderToken in folderTokens) {
+                FolderItem folder = new FolderItem(folderToken, rootURL, this);
+                folders.Add(folder);
+                Report("Folder " + folder.DisplayName, Phase.Folders, Step.Step, 0);
+            }
+
+            foreach (FolderItem folder in folders) {
+                JObject content = (folder.URL == rootURL) ? root : GetJson(folder.URL, null, "Failed to read " + folder.URL, bShowErrorMessages);
+                if (content == null)
+                    continue;
+                Folders[folder.DisplayName] = folder;
+                JArray serviceTokens = (content["services"] ?? content["items"]) as JArray ?? new JArray();
+                Report("Services of " + folder.DisplayName, Phase.Services, Step.Init, serviceTokens.Count);
+                foreach (JToken serviceToken in serviceTokens) {
+                    Report("Service " + serviceToken["name"], Phase.Services, Step.Step, 0);
+                    if (serviceToken["type"] == null)
+                        continue;
+                    ServiceItem service = new ServiceItem(serviceToken, folder, this);
+                    if (service.Type != "MapServer" && service.Type != "FeatureServer")
+                        continue;
+                    folder.Services[service.DisplayName] = service;
+                }
+
+                foreach (ServiceItem service in folder.Services.Values) {
+                    Report("Layers of " + service.DisplayName, Phase.Layers, Step.Stay, 0);
+                    JObject serviceInfo = GetJson(service.URL, null, "Failed to read " + service.URL, false);
+                    JArray layerTokens = serviceInfo?["layers"] as JArray ?? new JArray();
+                    Report("Layers of " + service.DisplayName, Phase.Layers, Step.Init, layerTokens.Count);
+                    foreach (JToken layerToken in layerTokens) {
+                        LayerItem layer = new LayerItem(layerToken, service);
+                        service.Layers[layer.Name + " (" + layer.Id + ")"] = layer;
+                        Report("Layer " + layer.Name, Phase.Layers, Step.Step, 0);
+                    }
+                }
+            }
+            return true;
+        }
+
+        private void Report(string text, Phase phase, Step step, int maximum) {
+            if (_layerForm != null)
+                _layerForm.ReportProgress(new DiscoveryState(text, phase, step, maximum));
+        }
+
+        /// <summary>
+        /// Queries the layer's features; each becomes one event: the output definition name, then the
+        /// input definition's fields in order, ending in "\n". In poll mode only the features above the
+        /// highest object id seen since ResetObjectId. Null on failure.
+        /// </summary>
+        public List<string> ImportFeatures(GeoEventDefinition inputGED, string outputGEDName, bool bShowErrorMessages, bool bPollMode, bool asWGS84, bool asXYZ) {
+            if (inputGED == null || string.IsNullOrEmpty(LayerUrl))
+                return null;
+            if (string.IsNullOrEmpty(Token) && !RequestToken(bShowErrorMessages))
+                return null;
+
+            string objectIdField = "OBJECTID";
+            JObject layerInfo = GetJson(LayerUrl, null, "Failed to read layer " + LayerUrl, false);
+            if (layerInfo != null && layerInfo["objectIdField"] != null)
+                objectIdField = (string) layerInfo["objectIdField"];
+
+            string where = (bPollMode && _lastObjectId.HasValue) ? objectIdField + ">" + _lastObjectId.Value : "1=1";
+            string parameters = "where=" + Uri.EscapeDataString(where) + "&outFields=*&returnGeometry=true";
+            if (asWGS84)
+                parameters += "&outSR=4326";
+            JObject result = GetJson(LayerUrl + "/query", parameters, "Failed to query layer " + LayerUrl, bShowErrorMessages);
+            if (result == null)
+                return null;
+
+            List<string> events = new List<string>();
+            foreach (JToken feature in result["features"] as JArray ?? new JArray()) {
+                JToken attributes = feature["attributes"] ?? new JObject();
+                List<string> fields = new List<string> { outputGEDName };
+                foreach (GESFieldDefinition fieldDef in inputGED.FieldDefinitions)
+                    fields.Add(FormatField(fieldDef, attributes, feature["geometry"], asXYZ));
+                events.Add(string.Join(FIELD_SEPARATOR, fields) + "\n");
+
+                long? objectId = (long?) attributes[objectIdField];
+                if (bPollMode && objectId.HasValue && (!_lastObjectId.HasValue || objectId.Value > _lastObjectId.Value))
+                    _lastObjectId = objectId;
+            }
+            return events;
+        }
+
+        private static string FormatField(GESFieldDefinition fieldDef, JToken attributes, JToken geometry, bool asXYZ) {
+            if (fieldDef.Type.Equals("Geometry", StringComparison.InvariantCultureIgnoreCase)) {
+                if (geometry == null || geometry.Type == JTokenType.Null)
+                    return "";
+                if (asXYZ)
+                    return string.Join(FIELD_SEPARATOR, new[] { "x", "y", "z" }.Where(axis => geometry[axis] != null).Select(axis => Text(geometry[axis])));
+                return "\"" + Helper.EscapeString(Helper.MinifyString(geometry.ToString(), ""), "") + "\"";
+            }
+
+            JToken value = attributes[fieldDef.Name];
+            if (value == null || value.Type == JTokenType.Null)
+                return "";
+            if (fieldDef.Type.Equals("Date", StringComparison.InvariantCultureIgnoreCase) && (value.Type == JTokenType.Integer || value.Type == JTokenType.Float)) {
+                DateTime? time = Helper.UnixTimeToDateTime((long) value, DateTimeKind.Utc);
+                return time.HasValue ? Helper.DateTimeAsISO8601(time.Value) : "";
+            }
+
+            string text = Text(value);
+            if (text.Contains(FIELD_SEPARATOR) || text.Contains("\""))
+                return "\"" + Helper.EscapeString(text, "") + "\"";
+            return text;
+        }
+
+        private static string Text(JToken value) {
+            if (value.Type == JTokenType.String)
+                return (string) value;
+            return Convert.ToString(((JValue) value).Value, CultureInfo.InvariantCulture);
+        }
+    }
+
     // Folder
     public class FolderItem {
         public string Name { get; set; }
