@@ -10,13 +10,13 @@ using Xunit;
 namespace GeoEvent.Tests
 {
   /// <summary>The Simulator's window as Program opens it, driven through its controls.</summary>
-  public class SimulatorTests : IDisposable
+  public abstract class SimulatorWindow : IDisposable
   {
     internal readonly Receiver _receiver = new Receiver();
     protected readonly string _folder = Path.Combine(Path.GetTempPath(), "geoevent-sim-" + Guid.NewGuid().ToString("N"));
     protected SimulatorForm _form;
 
-    public SimulatorTests()
+    protected SimulatorWindow()
     {
       Directory.CreateDirectory(_folder);
       Ui.Post(() => { _form = new SimulatorForm(); _form.Show(); });
@@ -26,7 +26,7 @@ namespace GeoEvent.Tests
       Assert.True(Ui.WaitFor(() => _form != null && _form.Visible));
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
       Ui.Run(() => _form.Close());
       _receiver.Dispose();
@@ -87,12 +87,15 @@ namespace GeoEvent.Tests
       Assert.True(Ui.WaitFor(() => Panel("_sbPanelLeft") != "Events: 0"));
     }
 
-    private void Play()
+    protected void Play()
     {
       Ui.Run(() => Get<CheckBox>("chkContinuous").Checked = false);
       Click("buttonPlay");
     }
+  }
 
+  public class SimulatorTests : SimulatorWindow
+  {
     [Fact]
     public void StartsWithNoSource()
     {
