@@ -181,6 +181,24 @@ namespace GeoEvent.Tests
     }
 
     [Fact]
+    public void SaveAsWritesTheLoadedEventsOneALine()
+    {
+      string file = WriteFile(0, 1000, 1000);
+      LoadThroughDialog(file, 1);
+      string saved = Path.Combine(_folder, "saved.csv");
+      Ui.Post(() => Ui.Get<ToolStripMenuItem>(_form, "mnuSaveAs").PerformClick());
+      Assert.True(Ui.WaitFor(() => Dialog("DialogForm") != null));
+      Ui.Run(() =>
+      {
+        Control[] controls = Dialog("DialogForm").Controls.Cast<Control>().ToArray();
+        controls.OfType<ComboBox>().Single(c => c.Text == "events").Text = saved;
+        controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+      });
+      Assert.True(Ui.WaitFor(() => File.Exists(saved) && File.ReadAllLines(saved).Length == 3));
+      Assert.Equal(File.ReadAllLines(file).Skip(1), File.ReadAllLines(saved));
+    }
+
+    [Fact]
     public void ConnectErrorShowsABoxAndStaysDisconnected()
     {
       Ui.Post(() =>
