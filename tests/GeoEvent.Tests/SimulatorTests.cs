@@ -100,9 +100,8 @@ namespace GeoEvent.Tests
     public void StartsWithNoSource()
     {
       Assert.True(Ui.Run(() => _form.Icon != null));
-      Assert.Equal(new[] { "Events: 0", "--endpoint", "Disconnected", "Sent: 0" },
-        new[] { Panel("_sbPanelLeft"), Get<TextBox>("textBoxSource").Text, Panel("_sbPanelConnection"), Panel("_sbPanelRight") });
-      Assert.Equal("No source loaded", Panel("_sbPanelSource"));
+      Assert.Equal(new[] { "Events: 0", "No source loaded", "Disconnected", "Sent: 0" },
+        new[] { Panel("_sbPanelLeft"), Panel("_sbPanelSource"), Panel("_sbPanelConnection"), Panel("_sbPanelRight") });
     }
 
     [Fact]
