@@ -45,8 +45,6 @@ namespace EventServerStub
           new JProperty("services", new JArray(Service(FOLDER + "/" + SERVICE)))).ToString();
       if (path == services + "/" + SERVICE + "/FeatureServer" || path == services + "/" + FOLDER + "/" + SERVICE + "/FeatureServer")
         return new JObject(new JProperty("layers", new JArray(new JObject(new JProperty("id", 0), new JProperty("name", SERVICE))))).ToString();
-      if (path.EndsWith("/" + SERVICE + "/FeatureServer/0"))
-        return new JObject(new JProperty("id", 0), new JProperty("name", SERVICE), new JProperty("objectIdField", "OBJECTID")).ToString();
       if (path.EndsWith("/" + SERVICE + "/FeatureServer/0/query"))
         return Query(data, request).ToString();
 

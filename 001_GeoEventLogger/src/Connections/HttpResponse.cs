@@ -21,6 +21,7 @@ namespace GeoEvent.Logger.Connections
       set
       {
         _text = value;
+        _json = null;
         if (!string.IsNullOrEmpty(_text))
         {
           try
@@ -44,16 +45,21 @@ namespace GeoEvent.Logger.Connections
     {
       get
       {
-        try
+        if (_json == null)
         {
-          return JObject.Parse(_text ?? "");
+          try
+          {
+            _json = JObject.Parse(_text ?? "");
+          }
+          catch (Exception)
+          {
+            _json = new JObject();
+          }
         }
-        catch (Exception)
-        {
-          return new JObject();
-        }
+        return _json;
       }
     }
+    private JObject _json;
 
     public HttpResponse(string text, HttpStatusCode statusCode, HttpRequest request)
     {

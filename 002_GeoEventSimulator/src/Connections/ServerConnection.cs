@@ -22,6 +22,7 @@ namespace GeoEvent.Simulator.Connections {
         protected DateTime? _tokenExpiration;
         private readonly LoadLayerForm _layerForm;
         private long? _lastObjectId;
+        private string _objectIdField = "OBJECTID";
 
         public string ServerBaseURL { get; set; }
         public string Username { get; set; }
@@ -88,7 +89,7 @@ namespace GeoEvent.Simulator.Connections {
                 return false;
 
             string rootURL = BuildRootURL();
-            Report("Reading " + rootURL, Phase.Folders, Step.Init, 1);
+            Report("Reading " + rootURL, Phase.Folders, Step.Stay, 0);
             JObject root = GetJson(rootURL, null, "Failed to read " + rootURL, bShowErrorMessages);
             if (root == null)
                 return false;
@@ -151,18 +152,17 @@ namespace GeoEvent.Simulator.Connections {
             if (string.IsNullOrEmpty(Token) && !RequestToken(bShowErrorMessages))
                 return null;
 
-            string objectIdField = "OBJECTID";
-            JObject layerInfo = GetJson(LayerUrl, null, "Failed to read layer " + LayerUrl, false);
-            if (layerInfo != null && layerInfo["objectIdField"] != null)
-                objectIdField = (string) layerInfo["objectIdField"];
-
-            string where = (bPollMode && _lastObjectId.HasValue) ? objectIdField + ">" + _lastObjectId.Value : "1=1";
+            // The object id field is known from the first query (where 1=1), before any poll needs it.
+            string where = (bPollMode && _lastObjectId.HasValue) ? _objectIdField + ">" + _lastObjectId.Value : "1=1";
             string parameters = "where=" + Uri.EscapeDataString(where) + "&outFields=*&returnGeometry=true";
             if (asWGS84)
                 parameters += "&outSR=4326";
             JObject result = GetJson(LayerUrl + "/query", parameters, "Failed to query layer " + LayerUrl, bShowErrorMessages);
             if (result == null)
                 return null;
+
+            if (result["objectIdFieldName"] != null)
+                _objectIdField = (string) result["objectIdFieldName"];
 
             List<string> events = new List<string>();
             foreach (JToken feature in result["features"] as JArray ?? new JArray()) {
@@ -172,7 +172,7 @@ namespace GeoEvent.Simulator.Connections {
                     fields.Add(FormatField(fieldDef, attributes, feature["geometry"], asXYZ));
                 events.Add(string.Join(FIELD_SEPARATOR, fields) + "\n");
 
-                long? objectId = (long?) attributes[objectIdField];
+                long? objectId = (long?) attributes[_objectIdField];
                 if (bPollMode && objectId.HasValue && (!_lastObjectId.HasValue || objectId.Value > _lastObjectId.Value))
                     _lastObjectId = objectId;
             }
