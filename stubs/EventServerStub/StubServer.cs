@@ -58,6 +58,12 @@ namespace EventServerStub
     private Timer _clientRetry;
     private volatile bool _stopped;
 
+    /// <summary>Peers connected to the SERVER-mode output: an event reaches only those it has accepted.</summary>
+    public int ServerPeerCount
+    {
+      get { lock (_serverPeers) return _serverPeers.Count; }
+    }
+
     public StubServer(StubOptions options)
     {
       _options = options;

@@ -107,10 +107,8 @@ namespace GeoEvent.Tests
           .SetValue(Get<LoadLayerForm>("_loadLayerForm"), _stub.Options.HttpPort);
       });
       Ui.Post(() => Ui.Get<Button>(_form, "buttonBrowse").PerformClick());
-      Assert.True(Ui.WaitFor(() => Dialog("LoadLayerForm") != null));
-      Ui.Run(() =>
+      Act("LoadLayerForm", dialog =>
       {
-        Form dialog = Dialog("LoadLayerForm");
         Ui.Get<TextBox>(dialog, "txtUrl").Text = _stub.Url + "arcgis";
         Ui.Get<TextBox>(dialog, "txtUsername").Text = "simuser";
         Ui.Get<TextBox>(dialog, "txtPassword").Text = "simpass";

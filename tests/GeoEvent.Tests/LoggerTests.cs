@@ -43,6 +43,9 @@ namespace GeoEvent.Tests
       Refresh(_stub.Url);
       Tick(name, true);
       Assert.True(Ui.WaitFor(() => ((Connection)Outputs.Items.Cast<ListViewItem>().Single(i => i.Text == name).Tag).ConnectedPeers > 0));
+      // The Logger's connect to the SERVER-mode port completes before the stand-in has accepted it.
+      if (name == "TCP Server Output")
+        Assert.True(Ui.WaitFor(() => _stub.ServerPeerCount > 0));
     }
 
     [Fact]
@@ -201,8 +204,10 @@ namespace GeoEvent.Tests
       Assert.Equal(1.0, Ui.Run(() => _form.Opacity), 2);
 
       Ui.Post(() => Get<ToolStripMenuItem>("aboutToolStripMenuItem").PerformClick());
-      Assert.True(Ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "AboutForm" && f.Visible)));
-      Ui.Run(() => Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "AboutForm").Close());
+      Func<Form> about = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "AboutForm" && f.Visible);
+      Assert.True(Ui.WaitFor(() => about() != null));
+      // Closed until gone: a dialog that shows before its modal loop runs may let the first Close pass.
+      Assert.True(Ui.WaitFor(() => { Form f = about(); if (f == null) return true; f.Close(); return false; }));
     }
   }
 }

@@ -44,8 +44,24 @@ namespace GeoEvent.Tests
 
     protected static void CloseDialog(string typeName)
     {
+      Act(typeName, dialog => dialog.Close());
+    }
+
+    /// <summary>
+    /// Waits for the dialog, then acts on it until it is gone: a dialog that shows before its modal
+    /// loop runs may let the first click or Close pass.
+    /// </summary>
+    protected static void Act(string typeName, Action<Form> action)
+    {
       Assert.True(Ui.WaitFor(() => Dialog(typeName) != null));
-      Ui.Run(() => Dialog(typeName).Close());
+      Assert.True(Ui.WaitFor(() =>
+      {
+        Form dialog = Dialog(typeName);
+        if (dialog == null)
+          return true;
+        action(dialog);
+        return false;
+      }));
     }
 
     protected void Connect(int port)
@@ -76,10 +92,9 @@ namespace GeoEvent.Tests
     protected void LoadThroughDialog(string file, int skip)
     {
       Ui.Post(() => Ui.Get<Button>(_form, "buttonBrowse").PerformClick());
-      Assert.True(Ui.WaitFor(() => Dialog("LoadFileForm") != null));
-      Ui.Run(() =>
+      Act("LoadFileForm", form =>
       {
-        var dialog = (LoadFileForm)Dialog("LoadFileForm");
+        var dialog = (LoadFileForm)form;
         dialog.FileName = file;
         dialog.SkipFirstLineCount = skip;
         Ui.Get<Button>(dialog, "btnOK").PerformClick();
@@ -186,11 +201,10 @@ namespace GeoEvent.Tests
       LoadThroughDialog(file, 1);
       string saved = Path.Combine(_folder, "saved.csv");
       Ui.Post(() => Ui.Get<ToolStripMenuItem>(_form, "mnuSaveAs").PerformClick());
-      Assert.True(Ui.WaitFor(() => Dialog("DialogForm") != null));
-      Ui.Run(() =>
+      Act("DialogForm", dialog =>
       {
-        Control[] controls = Dialog("DialogForm").Controls.Cast<Control>().ToArray();
-        controls.OfType<ComboBox>().Single(c => c.Text == "events").Text = saved;
+        Control[] controls = dialog.Controls.Cast<Control>().ToArray();
+        controls.OfType<ComboBox>().Single(c => c.Text == "events" || c.Text == saved).Text = saved;
         controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
       });
       Assert.True(Ui.WaitFor(() => File.Exists(saved) && File.ReadAllLines(saved).Length == 3));

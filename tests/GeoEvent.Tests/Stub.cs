@@ -28,6 +28,8 @@ namespace GeoEvent.Tests
       _server.Start();
     }
 
+    public int ServerPeerCount { get { return _server.ServerPeerCount; } }
+
     public string Url { get { return "http://127.0.0.1:" + Options.HttpPort + "/"; } }
 
     public static int FreePort()
