@@ -122,6 +122,24 @@ namespace GeoEvent.Tests
 
       string file = Directory.GetFiles(_stub.Folder, "events_*.csv").Single();
       Assert.Equal("a,1\nb,2\n", File.ReadAllText(file));
+      File.Delete(file);
+
+      // Buffered events not yet flushed are written when the log closes.
+      Ui.Run(() =>
+      {
+        Get<NumericUpDown>("numBufferTimeThresholdSec").Value = 3600;
+        Get<CheckBox>("chkBufferMessages").Checked = true;
+        Get<CheckBox>("chkLog").Checked = true;
+      });
+      _stub.Send("c\nd\ne\n");
+      Assert.True(Ui.WaitFor(() => Panel("_sbPanelTotal") == "Total: 5"));
+      Ui.Run(() => Get<CheckBox>("chkLog").Checked = false);
+      Assert.Equal("c\nd\ne\n", File.ReadAllText(Directory.GetFiles(_stub.Folder, "events_*.csv").Single()));
+
+      // Unticking Buffer leaves the status bar refreshing.
+      Ui.Run(() => Get<CheckBox>("chkBufferMessages").Checked = false);
+      Tick("TCP Server Output", false);
+      Assert.True(Ui.WaitFor(() => Panel("_sbPanelConnected") == "Connected Peers: 0"));
     }
 
     [Fact]

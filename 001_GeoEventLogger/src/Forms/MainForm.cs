@@ -684,9 +684,6 @@ namespace GeoEvent.Logger.Forms
 
     private void chkBufferMessages_CheckedChanged(object sender, EventArgs e)
     {
-      // This timer also drives the once-a-second status bar and connection info refresh. Turning
-      // buffering off stops those updates as well.
-      _logTimer.Enabled = chkBufferMessages.Checked;
     }
 
     #endregion
@@ -1044,7 +1041,10 @@ namespace GeoEvent.Logger.Forms
       // If we're logging, close out the stream...
       if (_logOutputStream != null)
       {
-        // Make sure remaining data in buffer gets flushed...
+        // Make sure remaining data in buffer gets written and flushed...
+        _logOutputStream.Write(_logBuffer);
+        _logBuffer = "";
+        _logBufferCount = 0;
         _logOutputStream.Flush();
         _logOutputStream.Close();
         // A null stream is the "not logging" state that OpenNewLogFile and the message handler
