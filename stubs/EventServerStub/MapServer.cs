@@ -66,9 +66,9 @@ namespace EventServerStub
       return new JObject(new JProperty("name", name), new JProperty("type", "FeatureServer"));
     }
 
-    private static JObject Error(int code, string message)
+    private static JObject Error(int code, string message, params string[] details)
     {
-      return new JObject(new JProperty("error", new JObject(new JProperty("code", code), new JProperty("message", message))));
+      return new JObject(new JProperty("error", new JObject(new JProperty("code", code), new JProperty("message", message), new JProperty("details", new JArray(details)))));
     }
 
     /// <summary>A token for a user and password of the data file, valid for an hour.</summary>
@@ -76,7 +76,7 @@ namespace EventServerStub
     {
       bool known = ReadData()["users"].Any(u => (string)u["username"] == request["username"] && (string)u["password"] == request["password"]);
       if (!known)
-        return Error(400, "Unable to generate token: invalid username or password.");
+        return Error(400, "Unable to generate token.", "Invalid username or password.");
       string token = Guid.NewGuid().ToString("N");
       DateTime expires = DateTime.UtcNow.AddHours(1);
       lock (_tokens)

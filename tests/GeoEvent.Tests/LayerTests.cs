@@ -52,14 +52,22 @@ namespace GeoEvent.Tests
       Assert.Equal(LayerUrl, layers.Single().URL);
     }
 
-    [Fact]
-    public void TokenOnlyForTheRightPassword()
+    [Theory]
+    [InlineData(false, "Failed to Generate a Token (using http)")]
+    [InlineData(true, "Failed to Generate a Portal Token")]
+    public void TokenOnlyForTheRightPassword(bool portal, string caption)
     {
-      ServerConnection wrong = Connect(false, "wrong");
-      Assert.False(wrong.Browse(false));
+      // The dialog browses with its errors shown: the server's JSON error body is reported.
+      ServerConnection wrong = Connect(portal, "wrong");
+      bool? browsed = null;
+      Ui.Post(() => browsed = wrong.Browse(true));
+      string[] shown = null;
+      Act("MessageBoxForm", box => { shown = new[] { box.Text, Ui.Get<string>(box, "msgbox_text") }; box.Close(); });
+      Assert.Equal(new[] { caption, "Unable to generate token.\nInvalid username or password." }, shown);
+      Assert.True(Ui.WaitFor(() => browsed == false));
       Assert.Null(wrong.Token);
 
-      ServerConnection right = Connect(false);
+      ServerConnection right = Connect(portal);
       Assert.True(right.RequestToken(false));
       Assert.NotNull(right.Token);
       Assert.InRange((right.TokenExpiration.Value - DateTime.Now).TotalMinutes, 55, 65);
@@ -120,6 +128,15 @@ namespace GeoEvent.Tests
       });
       Assert.True(Ui.WaitFor(() => Panel("_sbPanelLeft") == "Events: 3"));
       Assert.Equal(4, Ui.Run(() => (int)Get<NumericUpDown>("numTimeFieldIndex").Value));
+
+      // Loaded again, the source keeps the layer's name.
+      Assert.Equal("Vehicles", Panel("_sbPanelSource"));
+      List<string> loaded = Get<List<string>>("_listMessages");
+      Ui.Post(() => Ui.Get<Button>(_form, "buttonBrowse").PerformClick());
+      Act("LoadLayerForm", dialog => Ui.Get<Button>(dialog, "btnOK").PerformClick());
+      Assert.True(Ui.WaitFor(() => Get<List<string>>("_listMessages") != loaded));
+      Assert.Equal("Vehicles", Panel("_sbPanelSource"));
+      Assert.EndsWith(" - Vehicles (ID: 0)", Ui.Run(() => _form.Text));
 
       Connect(_receiver.Port);
       Ui.Run(() => Get<NumericUpDown>("numMessagesInterval").Value = 50);

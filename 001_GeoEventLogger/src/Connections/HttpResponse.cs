@@ -132,6 +132,21 @@ namespace GeoEvent.Logger.Connections
       {
         return false;
       }
+      // Asked for f=json, a map server or portal answers {"error":{"message":..,"details":[..]}}.
+      var jsonErrorEl = Json["error"] as JObject;
+      if (jsonErrorEl != null && jsonErrorEl["message"] != null)
+      {
+        StringBuilder jsonText = new StringBuilder(jsonErrorEl["message"].ToString());
+        foreach (var detail in jsonErrorEl["details"] as JArray ?? new JArray())
+          jsonText.Append("\n").Append(detail.ToString());
+        if (caption != null)
+        {
+          if (bShowErrorMessages)
+            MessageBox.Show(jsonText.ToString(), caption, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+          Common.Log.Trace(caption + " - " + jsonText);
+        }
+        return true;
+      }
       try
       {
         var xe = XElement.Parse(Text);

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 
 using GeoEvent.Logger.Connections;
 using GeoEvent.Simulator.Common;
@@ -52,12 +51,7 @@ namespace GeoEvent.Simulator.Connections
 
       JToken token = response.Json["token"];
       if (token == null)
-      {
-        JToken error = response.Json["error"];
-        if (error != null && bShowErrorMessages)
-          MessageBox.Show((string)error["message"], "Failed to Generate a Portal Token", MessageBoxButtons.OK, MessageBoxIcon.Error);
         return false;
-      }
       _token = token.ToString();
 
       // the time that the token expires in Unix epoch time in milliseconds - timezone is UTC

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 
 using GeoEvent.Logger.Connections;
@@ -30,14 +29,22 @@ namespace GeoEvent.Simulator.Connections {
         public bool UseCustomToken { get; set; }
         public string CustomToken { get; set; }
         public string LayerUrl { get; set; }
-        public EventsSource Source { get; private set; }
+        public LayerItem Layer { get; set; }
+        /// <summary>A new source for the chosen layer on each call, so that clearing one leaves the next whole.</summary>
+        public EventsSource Source {
+            get {
+                EventsSource source = new EventsSource();
+                if (Layer != null)
+                    source.SetLayer(Layer.Name, Layer.Id.ToString());
+                return source;
+            }
+        }
         public Dictionary<string, FolderItem> Folders { get; private set; }
         public DateTime? TokenExpiration => _tokenExpiration;
 
         protected ServerConnection(LoadLayerForm layerForm, string serverBaseURL) {
             _layerForm = layerForm;
             ServerBaseURL = serverBaseURL.TrimEnd('/');
-            Source = new EventsSource();
             Folders = new Dictionary<string, FolderItem>();
         }
 
@@ -68,14 +75,6 @@ namespace GeoEvent.Simulator.Connections {
             HttpResponse response = new HttpRequest("GET", url + (url.Contains("?") ? "&" : "?") + query, "application/x-www-form-urlencoded", TIMEOUT_MS, null).Execute();
             if (response.ReportOnAGSError(caption, bShowErrorMessages))
                 return null;
-            JToken error = response.Json["error"];
-            if (error != null) {
-                string message = (string) error["message"] ?? error.ToString();
-                Log.Trace(caption + " - " + message);
-                if (bShowErrorMessages)
-                    MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return null;
-            }
             return response.Json;
         }
 

@@ -148,7 +148,7 @@ namespace GeoEvent.Simulator.Forms
         return;
       }
       AgsConnection.LayerUrl = layer.URL;
-      AgsConnection.Source.SetLayer(layer.Name, layer.Id.ToString());
+      AgsConnection.Layer = layer;
       InputGED = definition;
       OutputGEDName = string.IsNullOrEmpty(txtOutputName.Text) ? definition.Name : txtOutputName.Text;
       DialogResult = DialogResult.OK;
