@@ -125,6 +125,17 @@ namespace GeoEvent.Logger.Connections
       return bError;
     }
 
+    /// <summary>The server's own error message: shown when asked, and logged, unless the caption is null.</summary>
+    private static void ShowServerError(string messageText, string caption, bool bShowErrorMessages)
+    {
+      if (caption != null)
+      {
+        if (bShowErrorMessages)
+          MessageBox.Show(messageText, caption, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+        Common.Log.Trace(caption + " - " + messageText);
+      }
+    }
+
     private bool TryParseAGSError(string caption, bool bShowErrorMessages)
     {
       // Error bodies are only looked for in OK responses. Any parse failure counts as no error.
@@ -139,12 +150,7 @@ namespace GeoEvent.Logger.Connections
         StringBuilder jsonText = new StringBuilder(jsonErrorEl["message"].ToString());
         foreach (var detail in jsonErrorEl["details"] as JArray ?? new JArray())
           jsonText.Append("\n").Append(detail.ToString());
-        if (caption != null)
-        {
-          if (bShowErrorMessages)
-            MessageBox.Show(jsonText.ToString(), caption, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-          Common.Log.Trace(caption + " - " + jsonText);
-        }
+        ShowServerError(jsonText.ToString(), caption, bShowErrorMessages);
         return true;
       }
       try
@@ -173,12 +179,7 @@ namespace GeoEvent.Logger.Connections
             // Every part is followed by "\n", and dropping the last character removes the trailing
             // one. The message "Invalid" with details "a" and "b" becomes "Invalid\na\nb".
             messageText += stringBuilder.ToString(0, stringBuilder.Length - 1);
-            if (caption != null)
-            {
-              if (bShowErrorMessages)
-                MessageBox.Show(messageText, caption, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-              Common.Log.Trace(caption + " - " + messageText);
-            }
+            ShowServerError(messageText, caption, bShowErrorMessages);
             return true;
           }
         }
@@ -218,12 +219,7 @@ namespace GeoEvent.Logger.Connections
             // If messages has no children, the length here is -1, ToString throws, and the catch
             // reports no error.
             messageText += stringBuilder.ToString(0, stringBuilder.Length - 1);
-            if (caption != null)
-            {
-              if (bShowErrorMessages)
-                MessageBox.Show(messageText, caption, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-              Common.Log.Trace(caption + " - " + messageText);
-            }
+            ShowServerError(messageText, caption, bShowErrorMessages);
             return true;
           }
         }
