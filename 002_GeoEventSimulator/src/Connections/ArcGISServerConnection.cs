@@ -84,27 +84,7 @@ namespace GeoEvent.Simulator.Connections
           return false; // no token unfortunately
       }
 
-      JToken token = tokenR0.Json["token"];
-      if (token == null)
-        return false;
-
-      _token = token.ToString();
-
-      //the time that the token expires in Unix epoch time in milliseconds - timezone is UTC
-      DateTime? expires = null;
-
-      JToken expiresToken = tokenR0.Json["expires"];
-      string expirestr = expiresToken != null ? expiresToken.ToString() : null;
-      long expiresVal;
-      if (!string.IsNullOrEmpty(expirestr) && long.TryParse(expirestr, out expiresVal))
-        expires = Helper.UnixTimeToDateTime(expiresVal, DateTimeKind.Utc);
-
-      if (expires == null)
-        _tokenExpiration = null;
-      else
-        _tokenExpiration = expires.Value.ToLocalTime();
-
-      return true;
+      return TakeToken(tokenR0);
     }
 
     protected override string BuildRootURL()

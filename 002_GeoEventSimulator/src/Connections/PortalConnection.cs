@@ -1,10 +1,7 @@
 using System;
 
 using GeoEvent.Logger.Connections;
-using GeoEvent.Simulator.Common;
 using GeoEvent.Simulator.Forms;
-
-using Newtonsoft.Json.Linq;
 
 namespace GeoEvent.Simulator.Connections
 {
@@ -49,19 +46,7 @@ namespace GeoEvent.Simulator.Connections
       if (response.ReportOnAGSError("Failed to Generate a Portal Token", bShowErrorMessages))
         return false;
 
-      JToken token = response.Json["token"];
-      if (token == null)
-        return false;
-      _token = token.ToString();
-
-      // the time that the token expires in Unix epoch time in milliseconds - timezone is UTC
-      long expiresVal;
-      JToken expiresToken = response.Json["expires"];
-      if (expiresToken != null && long.TryParse(expiresToken.ToString(), out expiresVal))
-        _tokenExpiration = Helper.UnixTimeToDateTime(expiresVal, DateTimeKind.Utc)?.ToLocalTime();
-      else
-        _tokenExpiration = null;
-      return true;
+      return TakeToken(response);
     }
 
     protected override string BuildRootURL()

@@ -17,8 +17,8 @@ namespace GeoEvent.Simulator.Connections {
         private const int TIMEOUT_MS = 30000;
         private const string FIELD_SEPARATOR = ",";
 
-        protected string _token;
-        protected DateTime? _tokenExpiration;
+        private string _token;
+        private DateTime? _tokenExpiration;
         private readonly LoadLayerForm _layerForm;
         private long? _lastObjectId;
         private string _objectIdField = "OBJECTID";
@@ -59,6 +59,31 @@ namespace GeoEvent.Simulator.Connections {
             _token = null;
             _tokenExpiration = null;
             return GenerateToken(bShowErrorMessages);
+        }
+
+        /// <summary>Takes the token and its expiry from a generateToken answer; false when it holds no token.</summary>
+        private protected bool TakeToken(HttpResponse response) {
+            JToken token = response.Json["token"];
+            if (token == null)
+                return false;
+
+            _token = token.ToString();
+
+            //the time that the token expires in Unix epoch time in milliseconds - timezone is UTC
+            DateTime? expires = null;
+
+            JToken expiresToken = response.Json["expires"];
+            string expirestr = expiresToken != null ? expiresToken.ToString() : null;
+            long expiresVal;
+            if (!string.IsNullOrEmpty(expirestr) && long.TryParse(expirestr, out expiresVal))
+                expires = Helper.UnixTimeToDateTime(expiresVal, DateTimeKind.Utc);
+
+            if (expires == null)
+                _tokenExpiration = null;
+            else
+                _tokenExpiration = expires.Value.ToLocalTime();
+
+            return true;
         }
 
         public void ResetObjectId() {
