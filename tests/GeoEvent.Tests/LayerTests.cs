@@ -71,6 +71,12 @@ namespace GeoEvent.Tests
       Assert.True(right.RequestToken(false));
       Assert.NotNull(right.Token);
       Assert.InRange((right.TokenExpiration.Value - DateTime.Now).TotalMinutes, 55, 65);
+
+      // A password with characters that a form body must escape.
+      JObject data = JObject.Parse(File.ReadAllText(_stub.Options.DataFile));
+      ((JArray)data["users"]).Add(JObject.Parse("{ 'username': 'simuser', 'password': 'p&ss+w%rd' }"));
+      File.WriteAllText(_stub.Options.DataFile, data.ToString());
+      Assert.True(Connect(portal, "p&ss+w%rd").RequestToken(false));
     }
 
     [Fact]

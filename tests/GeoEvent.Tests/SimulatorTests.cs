@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using GeoEvent.Simulator.Forms;
 using Xunit;
@@ -222,6 +224,31 @@ namespace GeoEvent.Tests
       });
       CloseDialog("MessageBoxForm");
       Assert.True(Ui.WaitFor(() => Panel("_sbPanelConnection") == "Disconnected"));
+
+      // The server stops reading, then resets the connection while sends are pending: the program
+      // stays up.
+      string file = Path.Combine(_folder, "large.csv");
+      File.WriteAllLines(file, Enumerable.Range(1, 50).Select(i => i + ",2026-01-01T00:00:00.000Z," + new string('x', 10000)));
+      var listener = new TcpListener(IPAddress.Loopback, 0);
+      listener.Start();
+      using (Process simulator = StartSimulator("127.0.0.1 " + ((IPEndPoint)listener.LocalEndpoint).Port + " " + file + " 0 50 10 true play"))
+      {
+        try
+        {
+          var accept = listener.AcceptTcpClientAsync();
+          Assert.True(accept.Wait(30000));
+          System.Threading.Thread.Sleep(1500);
+          accept.Result.Client.LingerState = new LingerOption(true, 0);
+          accept.Result.Close();
+          Assert.False(simulator.WaitForExit(5000));
+        }
+        finally
+        {
+          listener.Stop();
+          if (!simulator.HasExited)
+            simulator.Kill();
+        }
+      }
     }
 
     [Fact]

@@ -67,8 +67,8 @@ namespace GeoEvent.Simulator.Connections
       string httpsTokenURL = tokenURL.Replace("http:", "https:");
 
       string requestStr = "f=json";
-      requestStr += "&username=" + Username;
-      requestStr += "&password=" + Password;
+      requestStr += "&username=" + Uri.EscapeDataString(Username ?? "");
+      requestStr += "&password=" + Uri.EscapeDataString(Password ?? "");
 
       requestStr += "&client=requestip";
 
@@ -77,6 +77,13 @@ namespace GeoEvent.Simulator.Connections
       
       if (tokenR0.ReportOnAGSError("Failed to Generate a Token (using https)", false))
       {
+        // The credentials go over plain http only to a server that was given as http.
+        if (ServerBaseURL.StartsWith("https:", StringComparison.OrdinalIgnoreCase))
+        {
+          tokenR0.ReportOnAGSError("Failed to Generate a Token (using https)", bShowErrorMessages);
+          return false; // no token unfortunately
+        }
+
         HttpRequest restR1 = new HttpRequest("POST", tokenURL, "application/x-www-form-urlencoded", 30000, requestStr);
         tokenR0 = restR1.Execute();
 

@@ -147,7 +147,18 @@ namespace GeoEvent.Simulator.Connections
     private void WriteCallback(IAsyncResult ret)
     {
       NetworkStream stream = (NetworkStream)ret.AsyncState;
-      stream.EndWrite(ret); 
+      try
+      {
+        stream.EndWrite(ret);
+      }
+      catch (Exception ex)
+      {
+        // A failed send (the server closed or reset the connection) ends it like a failed read.
+        Disconnect();
+        ConnectionDisconnectEventArgs disconnectEventArgs = new ConnectionDisconnectEventArgs("Disconnected - " + ex.Message);
+        if (OnDisconnect != null)
+          OnDisconnect(this, disconnectEventArgs);
+      }
     }
     #endregion
   }

@@ -651,6 +651,13 @@ namespace GeoEvent.Simulator.Forms
 
     private void OnDisconnect(object sender, ConnectionDisconnectEventArgs e)
     {
+      // Raised on a socket thread: the play timer is stopped on the UI thread, where it ticks.
+      if (this.InvokeRequired)
+      {
+        this.BeginInvoke(new MethodInvoker(() => { OnDisconnect(sender, e); }));
+        return;
+      }
+
       _playTimer.Stop();
       UpdateUI();
     }
@@ -809,7 +816,7 @@ namespace GeoEvent.Simulator.Forms
 
     private void UpdateUI()
     {
-      // OnDisconnect may be raised off the UI thread. This re-posts the call and returns at once.
+      // A call from off the UI thread is re-posted to it, and this one returns at once.
       if (this.InvokeRequired)
       {
         // We're not in the UI thread, so we need to call BeginInvoke
