@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Windows.Forms;
 using GeoEvent.Logger.Connections;
 using GeoEvent.Logger.Forms;
@@ -104,6 +105,18 @@ namespace GeoEvent.Tests
 
       Tick("TCP Client Output", true);
       Assert.True(Ui.WaitFor(() => { _stub.Send("again\n"); return Messages.Contains("again\n"); }));
+
+      // A second peer's unfinished event is kept apart from the stand-in's events.
+      using (var peer = new TcpClient("127.0.0.1", _stub.Options.TcpClientPort))
+      {
+        peer.GetStream().Write(Encoding.UTF8.GetBytes("x,"), 0, 2);
+        Assert.True(Ui.WaitFor(() => ((Connection)Outputs.Items.Cast<ListViewItem>().Single(i => i.Text == "TCP Client Output").Tag).ConnectedPeers == 2));
+        System.Threading.Thread.Sleep(200);
+        _stub.Send("b\n");
+        Assert.True(Ui.WaitFor(() => Messages.Contains("b\n")));
+        peer.GetStream().Write(Encoding.UTF8.GetBytes("1\n"), 0, 2);
+        Assert.True(Ui.WaitFor(() => Messages.Contains("x,1\n")));
+      }
     }
 
     [Fact]
@@ -140,6 +153,24 @@ namespace GeoEvent.Tests
       Ui.Run(() => Get<CheckBox>("chkBufferMessages").Checked = false);
       Tick("TCP Server Output", false);
       Assert.True(Ui.WaitFor(() => Panel("_sbPanelConnected") == "Connected Peers: 0"));
+
+      // Listening on a CLIENT-mode output leaves the log open.
+      Ui.Run(() => Get<CheckBox>("chkLog").Checked = true);
+      Tick("TCP Client Output", true);
+      Assert.True(Ui.WaitFor(() => Panel("_sbPanelConnected") == "Connected Peers: 1"));
+      Assert.True(Ui.Run(() => Get<CheckBox>("chkLog").Checked));
+
+      // A folder that cannot be made is reported, and the Log box is unticked again.
+      string plain = Path.Combine(_stub.Folder, "plain");
+      File.WriteAllText(plain, "");
+      Ui.Run(() => Get<CheckBox>("chkLog").Checked = false);
+      Ui.Post(() => { Ui.Get<TextBox>(_form, "txtLogFolder").Text = Path.Combine(plain, "logs"); Ui.Get<CheckBox>(_form, "chkLog").Checked = true; });
+      Func<Form> box = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+      string caption = null;
+      Assert.True(Ui.WaitFor(() => box() != null));
+      Assert.True(Ui.WaitFor(() => { Form f = box(); if (f == null) return true; caption = f.Text; f.Close(); return false; }));
+      Assert.Equal("Failed to create log file", caption);
+      Assert.False(Ui.Run(() => Get<CheckBox>("chkLog").Checked));
     }
 
     [Fact]

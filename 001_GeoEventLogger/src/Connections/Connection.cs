@@ -76,7 +76,6 @@ namespace GeoEvent.Logger.Connections
     private IPEndPoint _ipEndPoint;
     private Socket _socket;
     private object _closingLock;
-    private StringBuilder _accumulatedStringBuffer;
 
     private List<Socket> _clientConnections;
     private System.Windows.Forms.Timer _connectTimer;
@@ -126,11 +125,15 @@ namespace GeoEvent.Logger.Connections
           if (Output.Mode == OutputMode.CLIENT)
           {
             int count = 0;
-            foreach(Socket s in _clientConnections)
+            // Clients are added on the accepting thread under the same lock.
+            lock (_clientConnections)
             {
-              if(s.Connected)
-                count++;
-            }            
+              foreach(Socket s in _clientConnections)
+              {
+                if(s.Connected)
+                  count++;
+              }            
+            }
             return count;
           }
           else 
@@ -162,7 +165,6 @@ namespace GeoEvent.Logger.Connections
       _socket = null;
       _clientConnections = new List<Socket>();
       _closingLock = new object();
-      _accumulatedStringBuffer = new StringBuilder();
 
       // A Windows Forms timer ticks on the UI thread every 3000 ms. It stays off until Connect
       // enables it.
@@ -312,10 +314,15 @@ namespace GeoEvent.Logger.Connections
                 return;
               }
               _socket.BeginAccept(AcceptCallback, _socket);
+              args.Result = true;
             };
 
             serverListenWorker.RunWorkerCompleted += (o, args1) =>
             {
+              // A worker that got to accepting sets its result: only one that did not raises the
+              // disconnect event.
+              if (args1.Error == null && args1.Result != null)
+                return;
               ConnectionDisconnectEventArgs disconnectArgs = new ConnectionDisconnectEventArgs(this, true, null);
               FireDisconnectEvent(disconnectArgs);
 
@@ -372,11 +379,14 @@ namespace GeoEvent.Logger.Connections
       {
         lock(_closingLock)
         {
-          foreach (var socket in _clientConnections)
+          lock (_clientConnections)
           {
-            DisconnectSocket(socket);
+            foreach (var socket in _clientConnections)
+            {
+              DisconnectSocket(socket);
+            }
+            _clientConnections.Clear();
           }
-          _clientConnections.Clear();
 
           // Closing the connection's own socket releases its port, so a new Connect binds it anew.
           CloseSocket(_socket);
@@ -468,11 +478,9 @@ namespace GeoEvent.Logger.Connections
     {
       if (!IsConnected) return;
 
-      // Starting a new receive discards any partial event left from an earlier connection.
-      _accumulatedStringBuffer = new StringBuilder();
-
       try
       {
+        // A new receive state starts empty, so no partial event is left from an earlier connection.
         ClientReceiveState state = new ClientReceiveState(_socket);
         if (Output.Protocol == ProtocolType.Udp)
         {
@@ -520,7 +528,8 @@ namespace GeoEvent.Logger.Connections
         Socket client = listener.EndAccept(ar);
 
         Common.Helper.TraceCurrentThreadInfo(string.Format("Accept Callback - server socket handle: {0}, client socket handle: {1}", listener.Handle, client.Handle));
-        _clientConnections.Add(client);
+        lock (_clientConnections)
+          _clientConnections.Add(client);
 
         ClientReceiveState state = new ClientReceiveState(client);
         client.BeginReceive(state._buffer, 0, state._buffer.Length, SocketFlags.None, ReceiveCallback, state);
@@ -548,9 +557,9 @@ namespace GeoEvent.Logger.Connections
       }
     }
     /// <summary>
-    /// All receive loops, one per accepted client plus the main socket, share
-    /// _accumulatedStringBuffer. The lock keeps two callbacks from splitting or appending to it at
-    /// the same time.
+    /// Each receive loop, one per accepted client plus the main socket, keeps its partial event in
+    /// its own ClientReceiveState, so the events of two peers never mix. The lock runs one callback
+    /// at a time.
     /// </summary>
     private void ReceiveCallback(IAsyncResult result)
     {
@@ -561,7 +570,11 @@ namespace GeoEvent.Logger.Connections
         int readCount = 0;
         try
         {
-          readCount = receiveState._socket.EndReceive(result);
+          // A UDP read is begun with BeginReceiveFrom, so it ends with EndReceiveFrom.
+          EndPoint remoteEndPoint = new IPEndPoint(IPAddress.Any, 0);
+          readCount = (receiveState._socket.ProtocolType == ProtocolType.Udp)
+            ? receiveState._socket.EndReceiveFrom(result, ref remoteEndPoint)
+            : receiveState._socket.EndReceive(result);
           // A zero-byte read means the peer closed its side, so this socket's loop ends here and
           // is not re-armed.
           if (readCount == 0)
@@ -577,19 +590,22 @@ namespace GeoEvent.Logger.Connections
           }
           else
           {
-            _accumulatedStringBuffer.Append(Encoding.UTF8.GetString(receiveState._buffer, 0, readCount));
+            // The decoder keeps the first bytes of a character that the next read completes.
+            char[] chars = new char[receiveState._decoder.GetCharCount(receiveState._buffer, 0, readCount)];
+            receiveState._decoder.GetChars(receiveState._buffer, 0, readCount, chars, 0);
+            receiveState._accumulatedStringBuffer.Append(chars);
             // Cuts complete events off the front and keeps the separator on each one. With
             // EventSep "\n" and buffered text "a,1\nb,2\nc," this emits "a,1\n" and "b,2\n" and
             // keeps "c," for the next read.
-            while (_accumulatedStringBuffer.Length > 0)
+            while (receiveState._accumulatedStringBuffer.Length > 0)
             {
-              string buffer = _accumulatedStringBuffer.ToString();
+              string buffer = receiveState._accumulatedStringBuffer.ToString();
               int separatorIndex = buffer.IndexOf(Output.EventSep);
               if (separatorIndex == -1)
                 break;
               string feature = buffer.Substring(0, separatorIndex + Output.EventSep.Length);
               buffer = buffer.Substring(separatorIndex + Output.EventSep.Length);
-              _accumulatedStringBuffer = new StringBuilder(buffer);
+              receiveState._accumulatedStringBuffer = new StringBuilder(buffer);
 
               // Text that arrives after Disconnect is still taken out of the buffer but raises no
               // message.
@@ -605,8 +621,15 @@ namespace GeoEvent.Logger.Connections
               receiveState.reAllocateBuffer();
               try
               {
-                receiveState._socket.BeginReceive(receiveState._buffer, 0, receiveState._buffer.Length,
-                  SocketFlags.None, ReceiveCallback, receiveState);
+                if (receiveState._socket.ProtocolType == ProtocolType.Udp)
+                {
+                  EndPoint endPoint = _ipEndPoint;
+                  receiveState._socket.BeginReceiveFrom(receiveState._buffer, 0, receiveState._buffer.Length,
+                    SocketFlags.None, ref endPoint, ReceiveCallback, receiveState);
+                }
+                else
+                  receiveState._socket.BeginReceive(receiveState._buffer, 0, receiveState._buffer.Length,
+                    SocketFlags.None, ReceiveCallback, receiveState);
               }
               catch (Exception ex1)
               {
@@ -664,7 +687,7 @@ namespace GeoEvent.Logger.Connections
     #region ClientReceiveState
     /// <summary>
     /// Per-socket receive state passed as AsyncState. An event longer than 1024 bytes arrives over
-    /// several reads and is joined again in the accumulation buffer.
+    /// several reads and is joined again in the socket's accumulation buffer.
     /// </summary>
     class ClientReceiveState
     {
@@ -672,11 +695,15 @@ namespace GeoEvent.Logger.Connections
 
       public Socket _socket;
       public byte[] _buffer;
+      public StringBuilder _accumulatedStringBuffer;
+      public Decoder _decoder;
 
       public ClientReceiveState(Socket socket)
       {
         _socket = socket;
         _buffer = new byte[BUFFER_SIZE];
+        _accumulatedStringBuffer = new StringBuilder();
+        _decoder = Encoding.UTF8.GetDecoder();
       }
       /// <summary>
       /// Each read gets a fresh array instead of the one the last read filled.

@@ -86,8 +86,7 @@ namespace GeoEvent.Logger.Connections
         }
 
         /// <summary>
-        /// The eom argument is not applied here, so EventSep keeps its field initial value of a
-        /// line feed.
+        /// The eom argument goes through the EventSep setter, like the text of the separator box.
         /// </summary>
         public Output(String name, Int32 port, OutputMode mode, String host, ProtocolType protocol, String eom = "\\n") {
             this.Name = name;
@@ -95,6 +94,7 @@ namespace GeoEvent.Logger.Connections
             this.Mode = mode;
             this.Host = host;
             this.Protocol = protocol;
+            this.EventSep = eom;
         }
 
         /// <summary>
@@ -108,10 +108,12 @@ namespace GeoEvent.Logger.Connections
             this.Mode = this.ToMode(mode);
             this.Host = host;
             this.Protocol = protocol;
+            this.EventSep = eom;
         }
 
         /// <summary>
-        /// Copies every setting except EventSep, which keeps its initial line feed value.
+        /// Copies every setting. EventSep is copied as stored, its escapes already turned into
+        /// characters.
         /// </summary>
         public Output(Output other) {
             this.Name = other.Name;
@@ -119,6 +121,7 @@ namespace GeoEvent.Logger.Connections
             this.Mode = other.Mode;
             this.Host = other.Host;
             this.Protocol = other.Protocol;
+            this._eventSep = other._eventSep;
         }
 
         public override bool Equals(object obj) {

@@ -228,6 +228,10 @@ namespace GeoEvent.Logger.Forms
     {
       Connection connection = null;
 
+      // A pooled connection is reused only for the same output.
+      if (_connectionsPool.TryGetValue(output.Port, out connection) && !connection.Output.Equals(output))
+        connection = null;
+
       if (connection == null)
       {
         connection = new SocketConnection(output);
@@ -633,8 +637,8 @@ namespace GeoEvent.Logger.Forms
     {
       if (chkLog.Checked)
       {
-        OpenNewLogFile();
-        btnLogNewFile.Enabled = true;
+        // A file that cannot be opened unticks the box again, and New File stays disabled.
+        btnLogNewFile.Enabled = OpenNewLogFile();
       }
       else
       {
@@ -1025,9 +1029,10 @@ namespace GeoEvent.Logger.Forms
         }
         catch (Exception exc)
         {
-          // On failure the stream stays null. Incoming events then skip the file write even while
-          // chkLog is checked.
+          // On failure the stream stays null: the user is told, and the Log box is unticked.
           Console.WriteLine("Failed to create log file: {0}", exc.ToString());
+          MessageBox.Show(exc.Message, "Failed to create log file");
+          chkLog.Checked = false;
 
           return false;
         }
