@@ -19,13 +19,25 @@ namespace GeoEvent.Tests
       Directory.CreateDirectory(Folder);
       File.Copy(Options.DataFile, Path.Combine(Folder, "stub-data.json"));
       Options.DataFile = Path.Combine(Folder, "stub-data.json");
-      Options.HttpPort = FreePort();
-      Options.InputPort = FreePort();
-      Options.TcpServerPort = FreePort();
-      Options.TcpClientPort = FreePort();
-      Options.UdpPort = FreePort();
-      _server = new StubServer(Options);
-      _server.Start();
+      // A port found free may be taken before the stand-in binds it: then other ports are tried.
+      for (int attempt = 1; ; attempt++)
+      {
+        Options.HttpPort = FreePort();
+        Options.InputPort = FreePort();
+        Options.TcpServerPort = FreePort();
+        Options.TcpClientPort = FreePort();
+        Options.UdpPort = FreePort();
+        _server = new StubServer(Options);
+        try
+        {
+          _server.Start();
+          return;
+        }
+        catch (SocketException) when (attempt < 5)
+        {
+          _server.Dispose();
+        }
+      }
     }
 
     public int ServerPeerCount { get { return _server.ServerPeerCount; } }
