@@ -235,11 +235,11 @@ namespace GeoEvent.Tests
       {
         try
         {
-          var accept = listener.AcceptTcpClientAsync();
-          Assert.True(accept.Wait(30000));
+          Assert.True(Ui.WaitFor(() => listener.Pending(), 30000));
+          TcpClient server = listener.AcceptTcpClient();
           System.Threading.Thread.Sleep(1500);
-          accept.Result.Client.LingerState = new LingerOption(true, 0);
-          accept.Result.Close();
+          server.Client.LingerState = new LingerOption(true, 0);
+          server.Close();
           Assert.False(simulator.WaitForExit(5000));
         }
         finally
