@@ -62,7 +62,7 @@ namespace GeoEvent.Tests
       bool? browsed = null;
       Ui.Post(() => browsed = wrong.Browse(true));
       string[] shown = null;
-      Act("MessageBoxForm", box => { shown = new[] { box.Text, Ui.Get<string>(box, "msgbox_text") }; box.Close(); });
+      Ui.Act("MessageBoxForm", box => { shown = new[] { box.Text, Ui.Get<string>(box, "msgbox_text") }; box.Close(); });
       Assert.Equal(new[] { caption, "Unable to generate token.\nInvalid username or password." }, shown);
       Assert.True(Ui.WaitFor(() => browsed == false));
       Assert.Null(wrong.Token);
@@ -121,7 +121,7 @@ namespace GeoEvent.Tests
           .SetValue(Get<LoadLayerForm>("_loadLayerForm"), _stub.Options.HttpPort);
       });
       Ui.Post(() => Ui.Get<Button>(_form, "buttonBrowse").PerformClick());
-      Act("LoadLayerForm", dialog =>
+      Ui.Act("LoadLayerForm", dialog =>
       {
         Ui.Get<TextBox>(dialog, "txtUrl").Text = _stub.Url + "arcgis";
         Ui.Get<TextBox>(dialog, "txtUsername").Text = "simuser";
@@ -139,7 +139,7 @@ namespace GeoEvent.Tests
       Assert.Equal("Vehicles", Panel("_sbPanelSource"));
       List<string> loaded = Get<List<string>>("_listMessages");
       Ui.Post(() => Ui.Get<Button>(_form, "buttonBrowse").PerformClick());
-      Act("LoadLayerForm", dialog => Ui.Get<Button>(dialog, "btnOK").PerformClick());
+      Ui.Act("LoadLayerForm", dialog => Ui.Get<Button>(dialog, "btnOK").PerformClick());
       Assert.True(Ui.WaitFor(() => Get<List<string>>("_listMessages") != loaded));
       Assert.Equal("Vehicles", Panel("_sbPanelSource"));
       Assert.EndsWith(" - Vehicles (ID: 0)", Ui.Run(() => _form.Text));

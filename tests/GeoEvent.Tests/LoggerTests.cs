@@ -165,10 +165,8 @@ namespace GeoEvent.Tests
       File.WriteAllText(plain, "");
       Ui.Run(() => Get<CheckBox>("chkLog").Checked = false);
       Ui.Post(() => { Ui.Get<TextBox>(_form, "txtLogFolder").Text = Path.Combine(plain, "logs"); Ui.Get<CheckBox>(_form, "chkLog").Checked = true; });
-      Func<Form> box = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
       string caption = null;
-      Assert.True(Ui.WaitFor(() => box() != null));
-      Assert.True(Ui.WaitFor(() => { Form f = box(); if (f == null) return true; caption = f.Text; f.Close(); return false; }));
+      Ui.Act("MessageBoxForm", box => { caption = box.Text; box.Close(); });
       Assert.Equal("Failed to create log file", caption);
       Assert.False(Ui.Run(() => Get<CheckBox>("chkLog").Checked));
     }
@@ -253,10 +251,7 @@ namespace GeoEvent.Tests
       Assert.Equal(1.0, Ui.Run(() => _form.Opacity), 2);
 
       Ui.Post(() => Get<ToolStripMenuItem>("aboutToolStripMenuItem").PerformClick());
-      Func<Form> about = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "AboutForm" && f.Visible);
-      Assert.True(Ui.WaitFor(() => about() != null));
-      // Closed until gone: a dialog that shows before its modal loop runs may let the first Close pass.
-      Assert.True(Ui.WaitFor(() => { Form f = about(); if (f == null) return true; f.Close(); return false; }));
+      Ui.Act("AboutForm", about => about.Close());
     }
   }
 }

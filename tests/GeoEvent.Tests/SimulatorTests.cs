@@ -39,31 +39,9 @@ namespace GeoEvent.Tests
     protected string Panel(string name) { return Ui.Run(() => Ui.Get<StatusBarPanel>(_form, name).Text); }
     protected void Click(string name) { Ui.Run(() => Ui.Get<Button>(_form, name).PerformClick()); }
 
-    protected static Form Dialog(string typeName)
-    {
-      return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible);
-    }
-
     protected static void CloseDialog(string typeName)
     {
-      Act(typeName, dialog => dialog.Close());
-    }
-
-    /// <summary>
-    /// Waits for the dialog, then acts on it until it is gone: a dialog that shows before its modal
-    /// loop runs may let the first click or Close pass.
-    /// </summary>
-    protected static void Act(string typeName, Action<Form> action)
-    {
-      Assert.True(Ui.WaitFor(() => Dialog(typeName) != null));
-      Assert.True(Ui.WaitFor(() =>
-      {
-        Form dialog = Dialog(typeName);
-        if (dialog == null)
-          return true;
-        action(dialog);
-        return false;
-      }));
+      Ui.Act(typeName, dialog => dialog.Close());
     }
 
     protected void Connect(int port)
@@ -94,7 +72,7 @@ namespace GeoEvent.Tests
     protected void LoadThroughDialog(string file, int skip)
     {
       Ui.Post(() => Ui.Get<Button>(_form, "buttonBrowse").PerformClick());
-      Act("LoadFileForm", form =>
+      Ui.Act("LoadFileForm", form =>
       {
         var dialog = (LoadFileForm)form;
         dialog.FileName = file;
@@ -203,7 +181,7 @@ namespace GeoEvent.Tests
       LoadThroughDialog(file, 1);
       string saved = Path.Combine(_folder, "saved.csv");
       Ui.Post(() => Ui.Get<ToolStripMenuItem>(_form, "mnuSaveAs").PerformClick());
-      Act("DialogForm", dialog =>
+      Ui.Act("DialogForm", dialog =>
       {
         Control[] controls = dialog.Controls.Cast<Control>().ToArray();
         controls.OfType<ComboBox>().Single(c => c.Text == "events" || c.Text == saved).Text = saved;

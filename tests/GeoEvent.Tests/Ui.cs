@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -61,6 +62,24 @@ namespace GeoEvent.Tests
         Thread.Sleep(50);
       }
       return Run(condition);
+    }
+
+    /// <summary>
+    /// Waits for the dialog, then acts on it until it is gone: a dialog that shows before its modal
+    /// loop runs may let the first click or Close pass.
+    /// </summary>
+    public static void Act(string typeName, Action<Form> action)
+    {
+      Func<Form> dialog = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible);
+      Assert.True(WaitFor(() => dialog() != null));
+      Assert.True(WaitFor(() =>
+      {
+        Form shown = dialog();
+        if (shown == null)
+          return true;
+        action(shown);
+        return false;
+      }));
     }
 
     /// <summary>A private member of a form: its controls and state.</summary>

@@ -591,9 +591,9 @@ namespace GeoEvent.Logger.Connections
           else
           {
             // The decoder keeps the first bytes of a character that the next read completes.
-            char[] chars = new char[receiveState._decoder.GetCharCount(receiveState._buffer, 0, readCount)];
-            receiveState._decoder.GetChars(receiveState._buffer, 0, readCount, chars, 0);
-            receiveState._accumulatedStringBuffer.Append(chars);
+            char[] chars = new char[Encoding.UTF8.GetMaxCharCount(readCount)];
+            int charCount = receiveState._decoder.GetChars(receiveState._buffer, 0, readCount, chars, 0);
+            receiveState._accumulatedStringBuffer.Append(chars, 0, charCount);
             // Cuts complete events off the front and keeps the separator on each one. With
             // EventSep "\n" and buffered text "a,1\nb,2\nc," this emits "a,1\n" and "b,2\n" and
             // keeps "c," for the next read.

@@ -75,14 +75,13 @@ namespace GeoEvent.Simulator.Connections
       HttpRequest restR0 = new HttpRequest("POST", httpsTokenURL, "application/x-www-form-urlencoded", 30000, requestStr);
       HttpResponse tokenR0 = restR0.Execute();
       
-      if (tokenR0.ReportOnAGSError("Failed to Generate a Token (using https)", false))
+      // The credentials go over plain http only to a server that was given as http. For one given
+      // as https, the https failure is the one shown.
+      bool bHttpsOnly = ServerBaseURL.StartsWith("https:", StringComparison.OrdinalIgnoreCase);
+      if (tokenR0.ReportOnAGSError("Failed to Generate a Token (using https)", bShowErrorMessages && bHttpsOnly))
       {
-        // The credentials go over plain http only to a server that was given as http.
-        if (ServerBaseURL.StartsWith("https:", StringComparison.OrdinalIgnoreCase))
-        {
-          tokenR0.ReportOnAGSError("Failed to Generate a Token (using https)", bShowErrorMessages);
+        if (bHttpsOnly)
           return false; // no token unfortunately
-        }
 
         HttpRequest restR1 = new HttpRequest("POST", tokenURL, "application/x-www-form-urlencoded", 30000, requestStr);
         tokenR0 = restR1.Execute();
